@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Microsoft.Win32;
 
 internal class RegistryClass
@@ -88,6 +89,34 @@ internal class RegistryClass
         bRetResult = true;
 
         return bRetResult;
+    }
+
+    //試用期間チェック
+    public bool Check_ExpirationDate()
+    {
+        string sActiveDay = null;
+        DateTime dt;
+
+        //ライセンスキー取得済
+        if (Get_LicenseKey() != null)
+        {
+            return true;
+        }
+
+        //初回起動時は試用期間開始
+        sActiveDay = Reg_Get(cExpirationDate);
+        if (sActiveDay == null)
+        {
+            return Reset_ExpirationDate();
+        }
+
+        //日付でない値は期限切れ
+        if (!DateTime.TryParseExact(sActiveDay, "yyyyMMdd", null, DateTimeStyles.None, out dt))
+        {
+            return false;
+        }
+
+        return DateTime.Now.Date <= dt.AddDays(siyoukikan);
     }
 
     //ライセンスキーチェック

@@ -146,8 +146,8 @@ namespace CalcRALVEREL
                 // follows the box's own font.
                 font = new Font(this.richTextBoxRESULT.SelectionFont.FontFamily, this.richTextBoxRESULT.SelectionFont.Size, FontStyle.Bold);
                 this.richTextBoxRESULT.SelectionFont = font;
-                this.richTextBoxRESULT.SelectionAlignment = HorizontalAlignment.Right;
                 this.richTextBoxRESULT.SelectionColor = Color.DarkBlue;
+                this.richTextBoxRESULT.SelectionAlignment = HorizontalAlignment.Right;
                 // T_main's characters are copied into a managed string before being appended.
                 string str = new string(Module1.T_main(this.comboBoxEXP.Text));
                 this.richTextBoxRESULT.SelectedText = str + "\r\n";
@@ -193,6 +193,7 @@ namespace CalcRALVEREL
 
         private void クリアToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            this.richTextBoxRESULT.DeselectAll();
             this.richTextBoxRESULT.Clear();
         }
 
@@ -264,6 +265,7 @@ namespace CalcRALVEREL
 
         private void 計算結果クリアStripMenuItem_Click(object sender, EventArgs e)
         {
+            this.richTextBoxRESULT.DeselectAll();
             this.richTextBoxRESULT.Clear();
         }
 

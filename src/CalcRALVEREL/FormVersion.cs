@@ -165,7 +165,7 @@ namespace CalcRALVEREL
             // 
             this.LabelMsg.Location = new System.Drawing.Point(16, 24);
             this.LabelMsg.Name = "LabelMsg";
-            this.LabelMsg.Size = new System.Drawing.Size(503, 12);
+            this.LabelMsg.Size = new System.Drawing.Size(503, 13);
             this.LabelMsg.TabIndex = 0;
             this.LabelMsg.Text = "メッセージ";
             // 
@@ -182,7 +182,7 @@ namespace CalcRALVEREL
             // 
             this.buttonCONT.Location = new System.Drawing.Point(18, 106);
             this.buttonCONT.Name = "buttonCONT";
-            this.buttonCONT.Size = new System.Drawing.Size(234, 19);
+            this.buttonCONT.Size = new System.Drawing.Size(234, 23);
             this.buttonCONT.TabIndex = 3;
             this.buttonCONT.Text = "継続使用";
             this.buttonCONT.UseVisualStyleBackColor = true;
@@ -301,7 +301,7 @@ namespace CalcRALVEREL
 		{
             if (LabelMsg.Text != "")
             {
-                Application.Exit();
+                Environment.Exit(0);
             }
 		}
     }

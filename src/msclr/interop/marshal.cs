@@ -71,6 +71,17 @@ namespace msclr.interop
             public Marshaller()
             {
             }
+
+            /// <summary>
+            /// Copies the string into native memory held by a NativePointerHolder in the list, so
+            /// that disposing the context frees it.
+            /// </summary>
+            public static unsafe sbyte* marshal_as(string _from_object, LinkedList<object> _clean_up_list)
+            {
+                sbyte* ptr = null;
+                _clean_up_list.AddLast(new NativePointerHolder(&ptr, _from_object));
+                return ptr;
+            }
         }
     }
 
@@ -81,6 +92,13 @@ namespace msclr.interop
     internal class NativePointerHolder : context_node_base, IDisposable
     {
         private unsafe sbyte* _ptr;
+
+        public unsafe NativePointerHolder(sbyte** _to_object, string _from_object)
+        {
+            // A null string gives a null pointer, which FreeNative then skips.
+            this._ptr = (sbyte*)Marshal.StringToHGlobalAnsi(_from_object).ToPointer();
+            *_to_object = this._ptr;
+        }
 
         private void DisposeManaged()
         {
