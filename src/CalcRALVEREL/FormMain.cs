@@ -20,6 +20,7 @@ namespace CalcRALVEREL
         private ComboBox comboBoxEXP;
         private ContextMenuStrip contextMenuStrip1;
         private IContainer components;
+        private Font fontBold;
         private ToolStripMenuItem コピーToolStripMenuItem;
         private ToolStripMenuItem クリアToolStripMenuItem;
         private ToolStripMenuItem 表示VToolStripMenuItem;
@@ -70,7 +71,7 @@ namespace CalcRALVEREL
 
         /// <summary>
         /// Disposes the component container. The context menu was constructed with it, so it is
-        /// released here as well.
+        /// released here as well, and so is the history pane's bold font.
         /// </summary>
         private void DisposeComponents()
         {
@@ -81,6 +82,10 @@ namespace CalcRALVEREL
                 {
                     disposable.Dispose();
                 }
+            }
+            if (this.fontBold != null)
+            {
+                this.fontBold.Dispose();
             }
         }
 
@@ -94,6 +99,7 @@ namespace CalcRALVEREL
             FormVersion version = null;
             version = new FormVersion();
             version.ShowDialog();
+            version.Dispose();
         }
 
         private void BinStripMenuItem_Click(object sender, EventArgs e)
@@ -119,7 +125,6 @@ namespace CalcRALVEREL
         private unsafe void calc()
         {
             bool flag = true;
-            Font font = null;
             if (this.comboBoxEXP.Text != "")
             {
                 // The checked radio button sets Module1.dispType: 16 gives 3, 10 gives 2, and
@@ -137,15 +142,20 @@ namespace CalcRALVEREL
                     Module1.dispType = 1;
                 }
                 // Selection properties set before SelectedText apply to the inserted text. The
-                // expression line is left-aligned and black; the result line is bold,
+                // expression line is left-aligned, regular and black; the result line is bold,
                 // right-aligned and dark blue.
                 this.richTextBoxRESULT.SelectionAlignment = HorizontalAlignment.Left;
+                this.richTextBoxRESULT.SelectionFont = this.richTextBoxRESULT.Font;
                 this.richTextBoxRESULT.SelectionColor = Color.Black;
                 this.richTextBoxRESULT.SelectedText = this.comboBoxEXP.Text + "\r\n";
                 // The bold font takes its family and size from the current selection font, so it
-                // follows the box's own font.
-                font = new Font(this.richTextBoxRESULT.SelectionFont.FontFamily, this.richTextBoxRESULT.SelectionFont.Size, FontStyle.Bold);
-                this.richTextBoxRESULT.SelectionFont = font;
+                // follows the box's own font. It is made once and kept until the form is disposed,
+                // since the pane still draws with it.
+                if (this.fontBold == null)
+                {
+                    this.fontBold = new Font(this.richTextBoxRESULT.SelectionFont.FontFamily, this.richTextBoxRESULT.SelectionFont.Size, FontStyle.Bold);
+                }
+                this.richTextBoxRESULT.SelectionFont = this.fontBold;
                 this.richTextBoxRESULT.SelectionColor = Color.DarkBlue;
                 this.richTextBoxRESULT.SelectionAlignment = HorizontalAlignment.Right;
                 // T_main's characters are copied into a managed string before being appended.
