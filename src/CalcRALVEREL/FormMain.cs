@@ -1,14 +1,10 @@
 namespace CalcRALVEREL
 {
-    using Microsoft.VisualC;
     using System;
     using System.ComponentModel;
     using System.Drawing;
     using System.Runtime.InteropServices;
-    using System.Runtime.CompilerServices;
     using System.Windows.Forms;
-    using System.Collections.Generic;
-    using msclr.interop;
 
     /// <summary>
     /// Main window. The number base is shown in two places, the radio buttons and the View menu
