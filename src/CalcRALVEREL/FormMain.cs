@@ -3,7 +3,6 @@ namespace CalcRALVEREL
     using System;
     using System.ComponentModel;
     using System.Drawing;
-    using System.Runtime.InteropServices;
     using System.Windows.Forms;
 
     /// <summary>
@@ -73,11 +72,7 @@ namespace CalcRALVEREL
         {
             if (this.components != null)
             {
-                IDisposable disposable = this.components;
-                if (disposable != null)
-                {
-                    disposable.Dispose();
-                }
+                this.components.Dispose();
             }
             if (this.fontBold != null)
             {
@@ -92,8 +87,7 @@ namespace CalcRALVEREL
 
         private void バージョン情報ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            FormVersion version = null;
-            version = new FormVersion();
+            FormVersion version = new FormVersion();
             version.ShowDialog();
             version.Dispose();
         }
@@ -120,16 +114,15 @@ namespace CalcRALVEREL
         /// </summary>
         private unsafe void calc()
         {
-            bool flag = true;
             if (this.comboBoxEXP.Text != "")
             {
                 // The checked radio button sets Module1.dispType: 16 gives 3, 10 gives 2, and
                 // anything else, including binary, gives 1. It is set before T_main is called.
-                if (this.radioButton16.Checked == flag)
+                if (this.radioButton16.Checked)
                 {
                     Module1.dispType = 3;
                 }
-                else if (this.radioButton10.Checked == flag)
+                else if (this.radioButton10.Checked)
                 {
                     Module1.dispType = 2;
                 }
@@ -203,7 +196,7 @@ namespace CalcRALVEREL
             this.richTextBoxRESULT.Clear();
         }
 
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected override void Dispose(bool disposing)
         {
             // When disposing, the container is released first; the finally still disposes the base
             // form if that throws.
@@ -277,9 +270,8 @@ namespace CalcRALVEREL
 
         private void InitializeComponent()
         {
-            ComponentResourceManager manager = null;
             this.components = new Container();
-            manager = new ComponentResourceManager(typeof(FormMain));
+            ComponentResourceManager manager = new ComponentResourceManager(typeof(FormMain));
             this.buttonCALC = new Button();
             this.textBoxRESULT = new TextBox();
             this.splitContainer1 = new SplitContainer();
@@ -356,8 +348,7 @@ namespace CalcRALVEREL
             this.richTextBoxRESULT.TabIndex = 3;
             this.richTextBoxRESULT.TabStop = false;
             this.richTextBoxRESULT.Text = "";
-            ToolStripItem[] items = new ToolStripItem[] { this.コピーToolStripMenuItem, this.クリアToolStripMenuItem };
-            this.contextMenuStrip1.Items.AddRange(items);
+            this.contextMenuStrip1.Items.AddRange(new ToolStripItem[] { this.コピーToolStripMenuItem, this.クリアToolStripMenuItem });
             this.contextMenuStrip1.Name = "contextMenuStrip1";
             this.contextMenuStrip1.Size = new Size(150, 0x30);
             this.コピーToolStripMenuItem.Name = "コピーToolStripMenuItem";
@@ -418,20 +409,13 @@ namespace CalcRALVEREL
             this.comboBoxEXP.Size = new Size(0x17d, 0x15);
             this.comboBoxEXP.TabIndex = 0;
             this.comboBoxEXP.KeyDown += new KeyEventHandler(this.comboBoxEXP_KeyDown);
-            ToolStripItem[] itemArray2 = new ToolStripItem[5];
-            itemArray2[0] = this.ファイルFToolStripMenuItem;
-            itemArray2[1] = this.編集StripMenuItem;
-            itemArray2[2] = this.表示VToolStripMenuItem;
-            itemArray2[3] = this.ツールTToolStripMenuItem;
-            itemArray2[4] = this.ヘルプHToolStripMenuItem;
-            this.menuStrip1.Items.AddRange(itemArray2);
+            this.menuStrip1.Items.AddRange(new ToolStripItem[] { this.ファイルFToolStripMenuItem, this.編集StripMenuItem, this.表示VToolStripMenuItem, this.ツールTToolStripMenuItem, this.ヘルプHToolStripMenuItem });
             this.menuStrip1.Location = new Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new Size(0x17d, 0x18);
             this.menuStrip1.TabIndex = 4;
             this.menuStrip1.Text = "menuStrip1";
-            ToolStripItem[] itemArray3 = new ToolStripItem[] { this.終了ToolStripMenuItem };
-            this.ファイルFToolStripMenuItem.DropDownItems.AddRange(itemArray3);
+            this.ファイルFToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.終了ToolStripMenuItem });
             this.ファイルFToolStripMenuItem.Name = "ファイルFToolStripMenuItem";
             this.ファイルFToolStripMenuItem.Size = new Size(0x43, 20);
             this.ファイルFToolStripMenuItem.Text = "ファイル(&F)";
@@ -439,8 +423,7 @@ namespace CalcRALVEREL
             this.終了ToolStripMenuItem.Size = new Size(0x70, 0x16);
             this.終了ToolStripMenuItem.Text = "終了(&X)";
             this.終了ToolStripMenuItem.Click += new EventHandler(this.終了ToolStripMenuItem_Click);
-            ToolStripItem[] itemArray4 = new ToolStripItem[] { this.選択範囲コピーToolStripMenuItem };
-            this.編集StripMenuItem.DropDownItems.AddRange(itemArray4);
+            this.編集StripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.選択範囲コピーToolStripMenuItem });
             this.編集StripMenuItem.Name = "編集StripMenuItem";
             this.編集StripMenuItem.Size = new Size(0x39, 20);
             this.編集StripMenuItem.Text = "編集(&E)";
@@ -448,8 +431,7 @@ namespace CalcRALVEREL
             this.選択範囲コピーToolStripMenuItem.Size = new Size(0x95, 0x16);
             this.選択範囲コピーToolStripMenuItem.Text = "選択範囲コピー";
             this.選択範囲コピーToolStripMenuItem.Click += new EventHandler(this.選択範囲コピーToolStripMenuItem_Click);
-            ToolStripItem[] itemArray5 = new ToolStripItem[] { this.計算結果クリアStripMenuItem, this.toolStripSeparator1, this.HexStripMenuItem, this.DecStripMenuItem, this.BinStripMenuItem, this.toolStripSeparator2 };
-            this.表示VToolStripMenuItem.DropDownItems.AddRange(itemArray5);
+            this.表示VToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.計算結果クリアStripMenuItem, this.toolStripSeparator1, this.HexStripMenuItem, this.DecStripMenuItem, this.BinStripMenuItem, this.toolStripSeparator2 });
             this.表示VToolStripMenuItem.Name = "表示VToolStripMenuItem";
             this.表示VToolStripMenuItem.Size = new Size(0x39, 20);
             this.表示VToolStripMenuItem.Text = "表示(&V)";
@@ -479,16 +461,14 @@ namespace CalcRALVEREL
             this.BinStripMenuItem.Click += new EventHandler(this.BinStripMenuItem_Click);
             this.toolStripSeparator2.Name = "toolStripSeparator2";
             this.toolStripSeparator2.Size = new Size(0x95, 6);
-            ToolStripItem[] itemArray6 = new ToolStripItem[] { this.オプションOToolStripMenuItem };
-            this.ツールTToolStripMenuItem.DropDownItems.AddRange(itemArray6);
+            this.ツールTToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.オプションOToolStripMenuItem });
             this.ツールTToolStripMenuItem.Name = "ツールTToolStripMenuItem";
             this.ツールTToolStripMenuItem.Size = new Size(0x3e, 20);
             this.ツールTToolStripMenuItem.Text = "ツール(&T)";
             this.オプションOToolStripMenuItem.Name = "オプションOToolStripMenuItem";
             this.オプションOToolStripMenuItem.Size = new Size(0x98, 0x16);
             this.オプションOToolStripMenuItem.Text = "オプション(&O)";
-            ToolStripItem[] itemArray7 = new ToolStripItem[] { this.バージョン情報ToolStripMenuItem };
-            this.ヘルプHToolStripMenuItem.DropDownItems.AddRange(itemArray7);
+            this.ヘルプHToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.バージョン情報ToolStripMenuItem });
             this.ヘルプHToolStripMenuItem.Name = "ヘルプHToolStripMenuItem";
             this.ヘルプHToolStripMenuItem.Size = new Size(0x3f, 20);
             this.ヘルプHToolStripMenuItem.Text = "ヘルプ(&H)";
