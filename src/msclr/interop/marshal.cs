@@ -17,7 +17,7 @@ namespace msclr.interop
         }
     }
 
-    internal partial class marshal_context : IDisposable
+    internal class marshal_context : IDisposable
     {
         /// <summary>
         /// Holders for memory handed out by this context. Returned pointers stay valid until the
@@ -35,8 +35,7 @@ namespace msclr.interop
         /// </summary>
         public unsafe sbyte* MarshalString(string from)
         {
-            sbyte* result = Marshaller.marshal_as(from, this._clean_up_list);
-            return result;
+            return Marshaller.marshal_as(from, this._clean_up_list);
         }
 
         private void ReleaseCleanUpList()
@@ -52,7 +51,7 @@ namespace msclr.interop
             }
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected virtual void Dispose(bool disposing)
         {
             if (disposing)
             {
@@ -66,7 +65,7 @@ namespace msclr.interop
             GC.SuppressFinalize(this);
         }
 
-        public partial class Marshaller
+        public class Marshaller
         {
             public Marshaller()
             {
@@ -109,11 +108,11 @@ namespace msclr.interop
         {
             if (this._ptr != null)
             {
-                Module1.adj((void*)this._ptr);
+                Module1.adj(this._ptr);
             }
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected virtual void Dispose(bool disposing)
         {
             if (disposing)
             {
@@ -143,8 +142,7 @@ namespace msclr.interop
         public unsafe UnmanagedStringHolder(char** _to_object, string _from_object)
         {
             // A null string gives IntPtr.Zero, which FreeNative then skips.
-            IntPtr ip = Marshal.StringToHGlobalUni(_from_object);
-            this._ip = ip;
+            this._ip = Marshal.StringToHGlobalUni(_from_object);
             *_to_object = (char*)this._ip.ToPointer();
         }
 
@@ -161,7 +159,7 @@ namespace msclr.interop
             }
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected virtual void Dispose(bool disposing)
         {
             if (disposing)
             {
