@@ -27,7 +27,7 @@ namespace CalcRALVEREL.Tests
         private static unsafe string Eval(string text, int dispType)
         {
             Module1.dispType = dispType;
-            return new string(Module1.T_main(text));
+            return new string(Module1.Calculate(text));
         }
 
         [Fact]
@@ -67,13 +67,13 @@ namespace CalcRALVEREL.Tests
             {
                 FormMain main = jobs.Show();
                 ComboBox combo = JobTests.Get<ComboBox>(main, "comboBoxEXP");
-                for (int i = 0; i <= Module1.ow; i++)
+                for (int i = 0; i <= Module1.maxHistory; i++)
                 {
                     JobTests.Enter(main, i.ToString());
                 }
-                Assert.Equal(Module1.ow, combo.Items.Count);
+                Assert.Equal(Module1.maxHistory, combo.Items.Count);
                 Assert.Equal("10", combo.Items[0]);
-                Assert.Equal("1", combo.Items[Module1.ow - 1]);
+                Assert.Equal("1", combo.Items[Module1.maxHistory - 1]);
                 object[] before = combo.Items.Cast<object>().ToArray();
                 combo.SelectedIndex = 4;
                 JobTests.Enter(main, combo.Text);

@@ -117,7 +117,7 @@ namespace CalcRALVEREL
             if (this.comboBoxEXP.Text != "")
             {
                 // The checked radio button sets Module1.dispType: 16 gives 3, 10 gives 2, and
-                // anything else, including binary, gives 1. It is set before T_main is called.
+                // anything else, including binary, gives 1. It is set before Calculate is called.
                 if (this.radioButton16.Checked)
                 {
                     Module1.dispType = 3;
@@ -147,8 +147,8 @@ namespace CalcRALVEREL
                 this.richTextBoxRESULT.SelectionFont = this.fontBold;
                 this.richTextBoxRESULT.SelectionColor = Color.DarkBlue;
                 this.richTextBoxRESULT.SelectionAlignment = HorizontalAlignment.Right;
-                // T_main's characters are copied into a managed string before being appended.
-                string str = new string(Module1.T_main(this.comboBoxEXP.Text));
+                // Calculate's characters are copied into a managed string before being appended.
+                string str = new string(Module1.Calculate(this.comboBoxEXP.Text));
                 this.richTextBoxRESULT.SelectedText = str + "\r\n";
                 // Moving the caret to the end before scrolling keeps the newest result in view.
                 this.richTextBoxRESULT.SelectionStart = this.richTextBoxRESULT.Text.Length;
@@ -158,9 +158,9 @@ namespace CalcRALVEREL
                 // Only typed entries are added, so recalled ones keep their place.
                 if (this.comboBoxEXP.SelectedIndex == -1)
                 {
-                    // Once the list holds Module1.ow or more entries, the bottom one is removed
+                    // Once the list holds Module1.maxHistory or more entries, the bottom one is removed
                     // before the new entry is inserted at the top.
-                    if (this.comboBoxEXP.Items.Count >= Module1.ow)
+                    if (this.comboBoxEXP.Items.Count >= Module1.maxHistory)
                     {
                         this.comboBoxEXP.Items.RemoveAt(this.comboBoxEXP.Items.Count - 1);
                     }

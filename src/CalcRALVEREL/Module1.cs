@@ -12,12 +12,12 @@ namespace CalcRALVEREL
     /// </summary>
     internal class Module1
     {
-        // 1 binary, 2 decimal, 3 hexadecimal; set by FormMain.calc before T_main.
+        // 1 binary, 2 decimal, 3 hexadecimal; set by FormMain.calc before Calculate.
         public static int dispType;
         // The most entries the drop-down of FormMain keeps.
-        public static int ow = 10;
+        public static int maxHistory = 10;
 
-        // Holds the characters T_main returned last; they stay valid until the next call.
+        // Holds the characters Calculate returned last; they stay valid until the next call.
         private static UnmanagedStringHolder result;
         private static string exp;
         private static int pos;
@@ -32,7 +32,7 @@ namespace CalcRALVEREL
         /// Evaluates the expression and returns its result text, or エラー when it does not parse
         /// or divides by zero.
         /// </summary>
-        public static unsafe char* T_main(string text)
+        public static unsafe char* Calculate(string text)
         {
             char* chPtr = null;
             string str = null;
@@ -51,7 +51,7 @@ namespace CalcRALVEREL
         /// <summary>
         /// Frees the native memory that marshal_context.Marshaller.marshal_as allocated.
         /// </summary>
-        public static unsafe void adj(void* p)
+        public static unsafe void FreeNativeMemory(void* p)
         {
             Marshal.FreeHGlobal((IntPtr)p);
         }

@@ -85,8 +85,8 @@ namespace msclr.interop
     }
 
     /// <summary>
-    /// Owns a native pointer and passes it to Module1.adj when disposed. A null pointer is left
-    /// alone.
+    /// Owns a native pointer and passes it to Module1.FreeNativeMemory when disposed. A null
+    /// pointer is left alone.
     /// </summary>
     internal class NativePointerHolder : context_node_base, IDisposable
     {
@@ -108,7 +108,7 @@ namespace msclr.interop
         {
             if (this._ptr != null)
             {
-                Module1.adj(this._ptr);
+                Module1.FreeNativeMemory(this._ptr);
             }
         }
 
